@@ -378,4 +378,78 @@ long getSessionTimeout();
 
 }
 
+
+/// <summary>
+/// Details of the secure connection a client came in on.
+/// </summary>
+public class SSLInfo
+{
+public string remoteHost;
+public int remotePort;
+public string localHost;
+public int localPort;
+public string cipher;
+public string[] certs;
+}
+
+public interface IdentitySetPrx : global::Ice.ObjectPrx
+{
+
+void @add(global::Ice.Identity[] additions);
+void @add(global::Ice.Identity[] additions, global::Ice.Context context__);
+
+void @remove(global::Ice.Identity[] deletions);
+void @remove(global::Ice.Identity[] deletions, global::Ice.Context context__);
+
+global::Ice.Identity[] @get();
+global::Ice.Identity[] @get(global::Ice.Context context__);
+
+}
+
+public abstract class AMI_SessionControl_destroy : global::IceInternal.OutgoingAsync
+{
+
+public abstract void ice_response();
+
+public void invoke__(global::Ice.ObjectPrx prx__, AMI_SessionControl_destroy cb__, global::Ice.Context ctx__)
+{
+try
+{
+prepare__(prx__, "destroy", global::Ice.OperationMode.Normal, ctx__);
+os__.endWriteEncaps();
+}
+catch(global::Ice.LocalException ex__)
+{
+finished__(ex__);
+return;
+}
+send__();
+}
+
+protected override void response__(bool ok__)
+{
+try
+{
+if(!ok__)
+{
+try
+{
+is__.throwException();
+}
+catch(global::Ice.UserException ex__)
+{
+throw new global::Ice.UnknownUserException(ex__);
+}
+}
+}
+catch(global::Ice.LocalException ex__)
+{
+finished__(ex__);
+return;
+}
+ice_response();
+}
+
+}
+
 }

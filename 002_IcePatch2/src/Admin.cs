@@ -281,3 +281,9 @@ namespace IcePatch2
         void shutdown();
     }
 }
+namespace IcePatch2
+{
+    public interface Admin : Ice.Object, AdminOperations_, AdminOperationsNC_
+    {
+    }
+}

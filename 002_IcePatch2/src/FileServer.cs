@@ -565,3 +565,62 @@ namespace IcePatch2
         }
     }
 }
+namespace IcePatch2
+{
+    public interface FileServer : Ice.Object, FileServerOperations_, FileServerOperationsNC_
+    {
+    }
+}
+namespace IcePatch2
+{
+    /// <summary>
+    /// One served file: its path relative to the served directory, the checksum of its content,
+    /// the size that getFileCompressed serves for it, and whether it is executable.
+    /// </summary>
+    public class FileInfo
+    {
+        public string path;
+        public byte[] checksum;
+        public int size;
+        public bool executable;
+
+        public void write__(IceInternal.BasicStream os__)
+        {
+            os__.writeString(path);
+            Ice.ByteSeqHelper.write(os__, checksum);
+            os__.writeInt(size);
+            os__.writeBool(executable);
+        }
+
+        public void read__(IceInternal.BasicStream is__)
+        {
+            path = is__.readString();
+            checksum = Ice.ByteSeqHelper.read(is__);
+            size = is__.readInt();
+            executable = is__.readBool();
+        }
+    }
+}
+namespace IcePatch2
+{
+    public class PartitionOutOfRangeException : Ice.UserException
+    {
+    }
+}
+namespace IcePatch2
+{
+    public class FileAccessException : Ice.UserException
+    {
+        public string reason;
+
+        public override void write__(IceInternal.BasicStream os__)
+        {
+            os__.writeString(reason);
+        }
+
+        public override void read__(IceInternal.BasicStream is__)
+        {
+            reason = is__.readString();
+        }
+    }
+}

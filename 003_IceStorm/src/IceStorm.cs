@@ -896,4 +896,846 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
     #endregion
 }
 
+public interface TopicManager : Ice.Object, TopicManagerOperations_, TopicManagerOperationsNC_
+{
+}
+
+public interface Topic : Ice.Object, TopicOperations_, TopicOperationsNC_
+{
+}
+
+/// <summary>
+/// Topics by name.
+/// </summary>
+public class TopicDict : Ice.DictionaryBase<string, TopicPrx>
+{
+}
+
+/// <summary>
+/// Quality-of-service settings of a subscription, by name.
+/// </summary>
+public class QoS : Ice.DictionaryBase<string, string>
+{
+}
+
+public sealed class QoSHelper
+{
+    public static void write(IceInternal.BasicStream os__, QoS v__)
+    {
+        os__.writeStringDict(v__);
+    }
+
+    public static QoS read(IceInternal.BasicStream is__)
+    {
+        QoS r__ = new QoS();
+        is__.readStringDict(r__);
+        return r__;
+    }
+}
+
+/// <summary>
+/// One link of a topic: the linked topic, its name and the cost of the link.
+/// </summary>
+public class LinkInfo
+{
+    public TopicPrx theTopic;
+    public string name;
+    public int cost;
+
+    public void write__(IceInternal.BasicStream os__)
+    {
+        TopicPrxHelper.write__(os__, theTopic);
+        os__.writeString(name);
+        os__.writeInt(cost);
+    }
+
+    public void read__(IceInternal.BasicStream is__)
+    {
+        theTopic = TopicPrxHelper.read__(is__);
+        name = is__.readString();
+        cost = is__.readInt();
+    }
+}
+
+public class TopicExists : Ice.UserException
+{
+    public string name;
+
+    public override void write__(IceInternal.BasicStream os__)
+    {
+        os__.writeString(name);
+    }
+
+    public override void read__(IceInternal.BasicStream is__)
+    {
+        name = is__.readString();
+    }
+}
+
+public class NoSuchTopic : Ice.UserException
+{
+    public string name;
+
+    public override void write__(IceInternal.BasicStream os__)
+    {
+        os__.writeString(name);
+    }
+
+    public override void read__(IceInternal.BasicStream is__)
+    {
+        name = is__.readString();
+    }
+}
+
+public class AlreadySubscribed : Ice.UserException
+{
+}
+
+public class BadQoS : Ice.UserException
+{
+    public string reason;
+
+    public override void write__(IceInternal.BasicStream os__)
+    {
+        os__.writeString(reason);
+    }
+
+    public override void read__(IceInternal.BasicStream is__)
+    {
+        reason = is__.readString();
+    }
+}
+
+public class LinkExists : Ice.UserException
+{
+    public string name;
+
+    public override void write__(IceInternal.BasicStream os__)
+    {
+        os__.writeString(name);
+    }
+
+    public override void read__(IceInternal.BasicStream is__)
+    {
+        name = is__.readString();
+    }
+}
+
+public class NoSuchLink : Ice.UserException
+{
+    public string name;
+
+    public override void write__(IceInternal.BasicStream os__)
+    {
+        os__.writeString(name);
+    }
+
+    public override void read__(IceInternal.BasicStream is__)
+    {
+        name = is__.readString();
+    }
+}
+
+public sealed class TopicManagerDelM_ : Ice.ObjectDelM_, TopicManagerDel_
+{
+    public TopicPrx create(string name, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "create", Ice.OperationMode.Normal, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        os__.writeString(name);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(TopicExists)
+            {
+                throw;
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return TopicPrxHelper.read__(og__.istr());
+    }
+
+    public TopicPrx retrieve(string name, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "retrieve", Ice.OperationMode.Nonmutating, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        os__.writeString(name);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(NoSuchTopic)
+            {
+                throw;
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return TopicPrxHelper.read__(og__.istr());
+    }
+
+    public TopicDict retrieveAll(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "retrieveAll", Ice.OperationMode.Nonmutating, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return TopicDictHelper.read(og__.istr());
+    }
+
+    public Ice.SliceChecksumDict getSliceChecksums(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getSliceChecksums", Ice.OperationMode.Nonmutating, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return Ice.SliceChecksumDictHelper.read(og__.istr());
+    }
+}
+
+public sealed class TopicManagerDelD_ : Ice.ObjectDelD_, TopicManagerDel_
+{
+    public TopicPrx create(string name, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "create", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is TopicManager))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicManagerOperations_)servant__).create(name, current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public TopicPrx retrieve(string name, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "retrieve", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is TopicManager))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicManagerOperations_)servant__).retrieve(name, current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public TopicDict retrieveAll(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "retrieveAll", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is TopicManager))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicManagerOperations_)servant__).retrieveAll(current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public Ice.SliceChecksumDict getSliceChecksums(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "getSliceChecksums", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is TopicManager))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicManagerOperations_)servant__).getSliceChecksums(current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+}
+
+public sealed class TopicDelM_ : Ice.ObjectDelM_, TopicDel_
+{
+    public string getName(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getName", Ice.OperationMode.Nonmutating, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return og__.istr().readString();
+    }
+
+    public Ice.ObjectPrx getPublisher(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getPublisher", Ice.OperationMode.Nonmutating, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return og__.istr().readProxy();
+    }
+
+    public void subscribe(QoS theQoS, Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "subscribe", Ice.OperationMode.Normal, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        QoSHelper.write(os__, theQoS);
+        os__.writeProxy(subscriber);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+    }
+
+    public Ice.ObjectPrx subscribeAndGetPublisher(QoS theQoS, Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "subscribeAndGetPublisher", Ice.OperationMode.Normal, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        QoSHelper.write(os__, theQoS);
+        os__.writeProxy(subscriber);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(AlreadySubscribed)
+            {
+                throw;
+            }
+            catch(BadQoS)
+            {
+                throw;
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        return og__.istr().readProxy();
+    }
+
+    public void unsubscribe(Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "unsubscribe", Ice.OperationMode.Idempotent, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        os__.writeProxy(subscriber);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+    }
+
+    public void link(TopicPrx linkTo, int cost, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "link", Ice.OperationMode.Normal, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        TopicPrxHelper.write__(os__, linkTo);
+        os__.writeInt(cost);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(LinkExists)
+            {
+                throw;
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+    }
+
+    public void unlink(TopicPrx linkTo, Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "unlink", Ice.OperationMode.Normal, context__);
+        IceInternal.BasicStream os__ = og__.ostr();
+        TopicPrxHelper.write__(os__, linkTo);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(NoSuchLink)
+            {
+                throw;
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+    }
+
+    public LinkInfo[] getLinkInfoSeq(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getLinkInfoSeq", Ice.OperationMode.Nonmutating, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+        IceInternal.BasicStream is__ = og__.istr();
+        int ret__seq__ = is__.readSize();
+        is__.startSeq(ret__seq__, 6);
+        LinkInfo[] ret__ = new LinkInfo[ret__seq__];
+        for(int i__ = 0; i__ < ret__seq__; i__++)
+        {
+            ret__[i__] = new LinkInfo();
+            ret__[i__].read__(is__);
+            is__.checkSeq();
+            is__.endElement();
+        }
+        is__.endSeq(ret__seq__);
+        return ret__;
+    }
+
+    public void destroy(Ice.Context context__)
+    {
+        IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "destroy", Ice.OperationMode.Normal, context__);
+        if(!og__.invoke())
+        {
+            try
+            {
+                og__.istr().throwException();
+            }
+            catch(Ice.UserException ex__)
+            {
+                throw new Ice.UnknownUserException(ex__);
+            }
+        }
+    }
+}
+
+public sealed class TopicDelD_ : Ice.ObjectDelD_, TopicDel_
+{
+    public string getName(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "getName", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicOperations_)servant__).getName(current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public Ice.ObjectPrx getPublisher(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "getPublisher", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicOperations_)servant__).getPublisher(current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public void subscribe(QoS theQoS, Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "subscribe", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                ((TopicOperations_)servant__).subscribe(theQoS, subscriber, current__);
+                return;
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public Ice.ObjectPrx subscribeAndGetPublisher(QoS theQoS, Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "subscribeAndGetPublisher", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicOperations_)servant__).subscribeAndGetPublisher(theQoS, subscriber, current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public void unsubscribe(Ice.ObjectPrx subscriber, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "unsubscribe", Ice.OperationMode.Idempotent, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                ((TopicOperations_)servant__).unsubscribe(subscriber, current__);
+                return;
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public void link(TopicPrx linkTo, int cost, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "link", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                ((TopicOperations_)servant__).link(linkTo, cost, current__);
+                return;
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public void unlink(TopicPrx linkTo, Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "unlink", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                ((TopicOperations_)servant__).unlink(linkTo, current__);
+                return;
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public LinkInfo[] getLinkInfoSeq(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "getLinkInfoSeq", Ice.OperationMode.Nonmutating, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                return ((TopicOperations_)servant__).getLinkInfoSeq(current__);
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+
+    public void destroy(Ice.Context context__)
+    {
+        Ice.Current current__ = new Ice.Current();
+        initCurrent__(ref current__, "destroy", Ice.OperationMode.Normal, context__);
+        while(true)
+        {
+            IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+            Ice.Object servant__ = direct__.servant();
+            if(!(servant__ is Topic))
+            {
+                direct__.destroy();
+                Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                ex__.id = current__.id;
+                ex__.facet = current__.facet;
+                ex__.operation = current__.operation;
+                throw ex__;
+            }
+            try
+            {
+                ((TopicOperations_)servant__).destroy(current__);
+                return;
+            }
+            catch(Ice.LocalException ex__)
+            {
+                throw new IceInternal.LocalExceptionWrapper(ex__, false);
+            }
+            finally
+            {
+                direct__.destroy();
+            }
+        }
+    }
+}
+
 }
