@@ -287,3 +287,198 @@ namespace IcePatch2
     {
     }
 }
+namespace IcePatch2
+{
+    public sealed class AdminPrxHelper : Ice.ObjectPrxHelperBase, AdminPrx
+    {
+        public void shutdown()
+        {
+            shutdown(null, false);
+        }
+
+        public void shutdown(Ice.Context context__)
+        {
+            shutdown(context__, true);
+        }
+
+        private void shutdown(Ice.Context context__, bool explicitContext__)
+        {
+            if(explicitContext__ && context__ == null)
+            {
+                context__ = emptyContext_;
+            }
+            for(int cnt__ = 0;; ++cnt__)
+            {
+                Ice.ObjectDel_ delBase__ = null;
+                try
+                {
+                    delBase__ = getDelegate__();
+                    AdminDel_ del__ = (AdminDel_)delBase__;
+                    del__.shutdown(context__);
+                    return;
+                }
+                catch(IceInternal.LocalExceptionWrapper ex__)
+                {
+                    handleExceptionWrapper__(delBase__, ex__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    cnt__ = handleException__(delBase__, ex__, cnt__);
+                }
+            }
+        }
+
+        public static AdminPrx checkedCast(Ice.ObjectPrx b)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            if(b is AdminPrx)
+            {
+                return (AdminPrx)b;
+            }
+            if(b.ice_isA("::IcePatch2::Admin"))
+            {
+                AdminPrxHelper h = new AdminPrxHelper();
+                h.copyFrom__(b);
+                return h;
+            }
+            return null;
+        }
+
+        public static AdminPrx checkedCast(Ice.ObjectPrx b, Ice.Context ctx)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            if(b is AdminPrx)
+            {
+                return (AdminPrx)b;
+            }
+            if(b.ice_isA("::IcePatch2::Admin", ctx))
+            {
+                AdminPrxHelper h = new AdminPrxHelper();
+                h.copyFrom__(b);
+                return h;
+            }
+            return null;
+        }
+
+        public static AdminPrx checkedCast(Ice.ObjectPrx b, string f)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            try
+            {
+                if(bb.ice_isA("::IcePatch2::Admin"))
+                {
+                    AdminPrxHelper h = new AdminPrxHelper();
+                    h.copyFrom__(bb);
+                    return h;
+                }
+            }
+            catch(Ice.FacetNotExistException)
+            {
+            }
+            return null;
+        }
+
+        public static AdminPrx checkedCast(Ice.ObjectPrx b, string f, Ice.Context ctx)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            try
+            {
+                if(bb.ice_isA("::IcePatch2::Admin", ctx))
+                {
+                    AdminPrxHelper h = new AdminPrxHelper();
+                    h.copyFrom__(bb);
+                    return h;
+                }
+            }
+            catch(Ice.FacetNotExistException)
+            {
+            }
+            return null;
+        }
+
+        public static AdminPrx uncheckedCast(Ice.ObjectPrx b)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            AdminPrxHelper h = new AdminPrxHelper();
+            h.copyFrom__(b);
+            return h;
+        }
+
+        public static AdminPrx uncheckedCast(Ice.ObjectPrx b, string f)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            AdminPrxHelper h = new AdminPrxHelper();
+            h.copyFrom__(bb);
+            return h;
+        }
+
+        protected override Ice.ObjectDelM_ createDelegateM__()
+        {
+            return new AdminDelM_();
+        }
+
+        protected override Ice.ObjectDelD_ createDelegateD__()
+        {
+            return new AdminDelD_();
+        }
+
+        public static void write__(IceInternal.BasicStream os__, AdminPrx v__)
+        {
+            os__.writeProxy(v__);
+        }
+
+        public static AdminPrx read__(IceInternal.BasicStream is__)
+        {
+            Ice.ObjectPrx proxy = is__.readProxy();
+            if(proxy != null)
+            {
+                AdminPrxHelper result = new AdminPrxHelper();
+                result.copyFrom__(proxy);
+                return result;
+            }
+            return null;
+        }
+    }
+}
+namespace IcePatch2
+{
+    public sealed class AdminDelM_ : Ice.ObjectDelM_, AdminDel_
+    {
+        public void shutdown(Ice.Context context__)
+        {
+            IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "shutdown", Ice.OperationMode.Normal, context__);
+            if(!og__.invoke())
+            {
+                try
+                {
+                    og__.istr().throwException();
+                }
+                catch(Ice.UserException ex__)
+                {
+                    throw new Ice.UnknownUserException(ex__);
+                }
+            }
+        }
+    }
+}

@@ -624,3 +624,574 @@ namespace IcePatch2
         }
     }
 }
+namespace IcePatch2
+{
+    public sealed class FileServerPrxHelper : Ice.ObjectPrxHelperBase, FileServerPrx
+    {
+        public FileInfo[] getFileInfoSeq(int partition)
+        {
+            return getFileInfoSeq(partition, null, false);
+        }
+
+        public FileInfo[] getFileInfoSeq(int partition, Ice.Context context__)
+        {
+            return getFileInfoSeq(partition, context__, true);
+        }
+
+        private FileInfo[] getFileInfoSeq(int partition, Ice.Context context__, bool explicitContext__)
+        {
+            if(explicitContext__ && context__ == null)
+            {
+                context__ = emptyContext_;
+            }
+            for(int cnt__ = 0;; ++cnt__)
+            {
+                Ice.ObjectDel_ delBase__ = null;
+                try
+                {
+                    checkTwowayOnly__("getFileInfoSeq");
+                    delBase__ = getDelegate__();
+                    FileServerDel_ del__ = (FileServerDel_)delBase__;
+                    return del__.getFileInfoSeq(partition, context__);
+                }
+                catch(IceInternal.LocalExceptionWrapper ex__)
+                {
+                    cnt__ = handleExceptionWrapperRelaxed__(delBase__, ex__, cnt__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    cnt__ = handleException__(delBase__, ex__, cnt__);
+                }
+            }
+        }
+
+        public byte[][] getChecksumSeq()
+        {
+            return getChecksumSeq(null, false);
+        }
+
+        public byte[][] getChecksumSeq(Ice.Context context__)
+        {
+            return getChecksumSeq(context__, true);
+        }
+
+        private byte[][] getChecksumSeq(Ice.Context context__, bool explicitContext__)
+        {
+            if(explicitContext__ && context__ == null)
+            {
+                context__ = emptyContext_;
+            }
+            for(int cnt__ = 0;; ++cnt__)
+            {
+                Ice.ObjectDel_ delBase__ = null;
+                try
+                {
+                    checkTwowayOnly__("getChecksumSeq");
+                    delBase__ = getDelegate__();
+                    FileServerDel_ del__ = (FileServerDel_)delBase__;
+                    return del__.getChecksumSeq(context__);
+                }
+                catch(IceInternal.LocalExceptionWrapper ex__)
+                {
+                    cnt__ = handleExceptionWrapperRelaxed__(delBase__, ex__, cnt__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    cnt__ = handleException__(delBase__, ex__, cnt__);
+                }
+            }
+        }
+
+        public byte[] getChecksum()
+        {
+            return getChecksum(null, false);
+        }
+
+        public byte[] getChecksum(Ice.Context context__)
+        {
+            return getChecksum(context__, true);
+        }
+
+        private byte[] getChecksum(Ice.Context context__, bool explicitContext__)
+        {
+            if(explicitContext__ && context__ == null)
+            {
+                context__ = emptyContext_;
+            }
+            for(int cnt__ = 0;; ++cnt__)
+            {
+                Ice.ObjectDel_ delBase__ = null;
+                try
+                {
+                    checkTwowayOnly__("getChecksum");
+                    delBase__ = getDelegate__();
+                    FileServerDel_ del__ = (FileServerDel_)delBase__;
+                    return del__.getChecksum(context__);
+                }
+                catch(IceInternal.LocalExceptionWrapper ex__)
+                {
+                    cnt__ = handleExceptionWrapperRelaxed__(delBase__, ex__, cnt__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    cnt__ = handleException__(delBase__, ex__, cnt__);
+                }
+            }
+        }
+
+        public byte[] getFileCompressed(string path, int pos, int num)
+        {
+            return getFileCompressed(path, pos, num, null, false);
+        }
+
+        public byte[] getFileCompressed(string path, int pos, int num, Ice.Context context__)
+        {
+            return getFileCompressed(path, pos, num, context__, true);
+        }
+
+        private byte[] getFileCompressed(string path, int pos, int num, Ice.Context context__, bool explicitContext__)
+        {
+            if(explicitContext__ && context__ == null)
+            {
+                context__ = emptyContext_;
+            }
+            for(int cnt__ = 0;; ++cnt__)
+            {
+                Ice.ObjectDel_ delBase__ = null;
+                try
+                {
+                    checkTwowayOnly__("getFileCompressed");
+                    delBase__ = getDelegate__();
+                    FileServerDel_ del__ = (FileServerDel_)delBase__;
+                    return del__.getFileCompressed(path, pos, num, context__);
+                }
+                catch(IceInternal.LocalExceptionWrapper ex__)
+                {
+                    cnt__ = handleExceptionWrapperRelaxed__(delBase__, ex__, cnt__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    cnt__ = handleException__(delBase__, ex__, cnt__);
+                }
+            }
+        }
+
+        public void getFileInfoSeq_async(AMI_FileServer_getFileInfoSeq cb__, int partition)
+        {
+            cb__.invoke__(this, cb__, partition, null);
+        }
+
+        public void getFileInfoSeq_async(AMI_FileServer_getFileInfoSeq cb__, int partition, Ice.Context ctx__)
+        {
+            cb__.invoke__(this, cb__, partition, ctx__);
+        }
+
+        public void getFileCompressed_async(AMI_FileServer_getFileCompressed cb__, string path, int pos, int num)
+        {
+            cb__.invoke__(this, cb__, path, pos, num, null);
+        }
+
+        public void getFileCompressed_async(AMI_FileServer_getFileCompressed cb__, string path, int pos, int num, Ice.Context ctx__)
+        {
+            cb__.invoke__(this, cb__, path, pos, num, ctx__);
+        }
+
+        public static FileServerPrx checkedCast(Ice.ObjectPrx b)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            if(b is FileServerPrx)
+            {
+                return (FileServerPrx)b;
+            }
+            if(b.ice_isA("::IcePatch2::FileServer"))
+            {
+                FileServerPrxHelper h = new FileServerPrxHelper();
+                h.copyFrom__(b);
+                return h;
+            }
+            return null;
+        }
+
+        public static FileServerPrx checkedCast(Ice.ObjectPrx b, Ice.Context ctx)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            if(b is FileServerPrx)
+            {
+                return (FileServerPrx)b;
+            }
+            if(b.ice_isA("::IcePatch2::FileServer", ctx))
+            {
+                FileServerPrxHelper h = new FileServerPrxHelper();
+                h.copyFrom__(b);
+                return h;
+            }
+            return null;
+        }
+
+        public static FileServerPrx checkedCast(Ice.ObjectPrx b, string f)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            try
+            {
+                if(bb.ice_isA("::IcePatch2::FileServer"))
+                {
+                    FileServerPrxHelper h = new FileServerPrxHelper();
+                    h.copyFrom__(bb);
+                    return h;
+                }
+            }
+            catch(Ice.FacetNotExistException)
+            {
+            }
+            return null;
+        }
+
+        public static FileServerPrx checkedCast(Ice.ObjectPrx b, string f, Ice.Context ctx)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            try
+            {
+                if(bb.ice_isA("::IcePatch2::FileServer", ctx))
+                {
+                    FileServerPrxHelper h = new FileServerPrxHelper();
+                    h.copyFrom__(bb);
+                    return h;
+                }
+            }
+            catch(Ice.FacetNotExistException)
+            {
+            }
+            return null;
+        }
+
+        public static FileServerPrx uncheckedCast(Ice.ObjectPrx b)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            FileServerPrxHelper h = new FileServerPrxHelper();
+            h.copyFrom__(b);
+            return h;
+        }
+
+        public static FileServerPrx uncheckedCast(Ice.ObjectPrx b, string f)
+        {
+            if(b == null)
+            {
+                return null;
+            }
+            Ice.ObjectPrx bb = b.ice_facet(f);
+            FileServerPrxHelper h = new FileServerPrxHelper();
+            h.copyFrom__(bb);
+            return h;
+        }
+
+        protected override Ice.ObjectDelM_ createDelegateM__()
+        {
+            return new FileServerDelM_();
+        }
+
+        protected override Ice.ObjectDelD_ createDelegateD__()
+        {
+            return new FileServerDelD_();
+        }
+
+        public static void write__(IceInternal.BasicStream os__, FileServerPrx v__)
+        {
+            os__.writeProxy(v__);
+        }
+
+        public static FileServerPrx read__(IceInternal.BasicStream is__)
+        {
+            Ice.ObjectPrx proxy = is__.readProxy();
+            if(proxy != null)
+            {
+                FileServerPrxHelper result = new FileServerPrxHelper();
+                result.copyFrom__(proxy);
+                return result;
+            }
+            return null;
+        }
+    }
+}
+namespace IcePatch2
+{
+    public sealed class FileServerDelM_ : Ice.ObjectDelM_, FileServerDel_
+    {
+        public FileInfo[] getFileInfoSeq(int partition, Ice.Context context__)
+        {
+            IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getFileInfoSeq", Ice.OperationMode.Nonmutating, context__);
+            IceInternal.BasicStream os__ = og__.ostr();
+            os__.writeInt(partition);
+            if(!og__.invoke())
+            {
+                try
+                {
+                    og__.istr().throwException();
+                }
+                catch(PartitionOutOfRangeException)
+                {
+                    throw;
+                }
+                catch(Ice.UserException ex__)
+                {
+                    throw new Ice.UnknownUserException(ex__);
+                }
+            }
+            IceInternal.BasicStream is__ = og__.istr();
+            int ret__seq__ = is__.readSize();
+            is__.startSeq(ret__seq__, 7);
+            FileInfo[] ret__ = new FileInfo[ret__seq__];
+            for(int i__ = 0; i__ < ret__seq__; i__++)
+            {
+                ret__[i__] = new FileInfo();
+                ret__[i__].read__(is__);
+                is__.checkSeq();
+                is__.endElement();
+            }
+            is__.endSeq(ret__seq__);
+            return ret__;
+        }
+
+        public byte[][] getChecksumSeq(Ice.Context context__)
+        {
+            IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getChecksumSeq", Ice.OperationMode.Nonmutating, context__);
+            if(!og__.invoke())
+            {
+                try
+                {
+                    og__.istr().throwException();
+                }
+                catch(Ice.UserException ex__)
+                {
+                    throw new Ice.UnknownUserException(ex__);
+                }
+            }
+            IceInternal.BasicStream is__ = og__.istr();
+            int ret__seq__ = is__.readSize();
+            is__.startSeq(ret__seq__, 1);
+            byte[][] ret__ = new byte[ret__seq__][];
+            for(int i__ = 0; i__ < ret__seq__; i__++)
+            {
+                ret__[i__] = Ice.ByteSeqHelper.read(is__);
+                is__.endElement();
+            }
+            is__.endSeq(ret__seq__);
+            return ret__;
+        }
+
+        public byte[] getChecksum(Ice.Context context__)
+        {
+            IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getChecksum", Ice.OperationMode.Nonmutating, context__);
+            if(!og__.invoke())
+            {
+                try
+                {
+                    og__.istr().throwException();
+                }
+                catch(Ice.UserException ex__)
+                {
+                    throw new Ice.UnknownUserException(ex__);
+                }
+            }
+            return og__.istr().readByteSeq();
+        }
+
+        public byte[] getFileCompressed(string path, int pos, int num, Ice.Context context__)
+        {
+            IceInternal.Outgoing og__ = new IceInternal.Outgoing(this, "getFileCompressed", Ice.OperationMode.Nonmutating, context__);
+            IceInternal.BasicStream os__ = og__.ostr();
+            os__.writeString(path);
+            os__.writeInt(pos);
+            os__.writeInt(num);
+            if(!og__.invoke())
+            {
+                try
+                {
+                    og__.istr().throwException();
+                }
+                catch(FileAccessException)
+                {
+                    throw;
+                }
+                catch(Ice.UserException ex__)
+                {
+                    throw new Ice.UnknownUserException(ex__);
+                }
+            }
+            return og__.istr().readByteSeq();
+        }
+    }
+}
+namespace IcePatch2
+{
+    public sealed class FileServerDelD_ : Ice.ObjectDelD_, FileServerDel_
+    {
+        public FileInfo[] getFileInfoSeq(int partition, Ice.Context context__)
+        {
+            Ice.Current current__ = new Ice.Current();
+            initCurrent__(ref current__, "getFileInfoSeq", Ice.OperationMode.Nonmutating, context__);
+            while(true)
+            {
+                IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+                Ice.Object servant__ = direct__.servant();
+                if(!(servant__ is FileServer))
+                {
+                    direct__.destroy();
+                    Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                    ex__.id = current__.id;
+                    ex__.facet = current__.facet;
+                    ex__.operation = current__.operation;
+                    throw ex__;
+                }
+                try
+                {
+                    return ((FileServerOperations_)servant__).getFileInfoSeq(partition, current__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    throw new IceInternal.LocalExceptionWrapper(ex__, false);
+                }
+                finally
+                {
+                    direct__.destroy();
+                }
+            }
+        }
+
+        public byte[][] getChecksumSeq(Ice.Context context__)
+        {
+            Ice.Current current__ = new Ice.Current();
+            initCurrent__(ref current__, "getChecksumSeq", Ice.OperationMode.Nonmutating, context__);
+            while(true)
+            {
+                IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+                Ice.Object servant__ = direct__.servant();
+                if(!(servant__ is FileServer))
+                {
+                    direct__.destroy();
+                    Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                    ex__.id = current__.id;
+                    ex__.facet = current__.facet;
+                    ex__.operation = current__.operation;
+                    throw ex__;
+                }
+                try
+                {
+                    return ((FileServerOperations_)servant__).getChecksumSeq(current__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    throw new IceInternal.LocalExceptionWrapper(ex__, false);
+                }
+                finally
+                {
+                    direct__.destroy();
+                }
+            }
+        }
+
+        public byte[] getChecksum(Ice.Context context__)
+        {
+            Ice.Current current__ = new Ice.Current();
+            initCurrent__(ref current__, "getChecksum", Ice.OperationMode.Nonmutating, context__);
+            while(true)
+            {
+                IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+                Ice.Object servant__ = direct__.servant();
+                if(!(servant__ is FileServer))
+                {
+                    direct__.destroy();
+                    Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                    ex__.id = current__.id;
+                    ex__.facet = current__.facet;
+                    ex__.operation = current__.operation;
+                    throw ex__;
+                }
+                try
+                {
+                    return ((FileServerOperations_)servant__).getChecksum(current__);
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    throw new IceInternal.LocalExceptionWrapper(ex__, false);
+                }
+                finally
+                {
+                    direct__.destroy();
+                }
+            }
+        }
+
+        public byte[] getFileCompressed(string path, int pos, int num, Ice.Context context__)
+        {
+            Ice.Current current__ = new Ice.Current();
+            initCurrent__(ref current__, "getFileCompressed", Ice.OperationMode.Nonmutating, context__);
+            while(true)
+            {
+                IceInternal.Direct direct__ = new IceInternal.Direct(current__);
+                Ice.Object servant__ = direct__.servant();
+                if(!(servant__ is FileServer))
+                {
+                    direct__.destroy();
+                    Ice.OperationNotExistException ex__ = new Ice.OperationNotExistException();
+                    ex__.id = current__.id;
+                    ex__.facet = current__.facet;
+                    ex__.operation = current__.operation;
+                    throw ex__;
+                }
+                try
+                {
+                    _AMD_FileServer_getFileCompressedD cb__ = new _AMD_FileServer_getFileCompressedD();
+                    ((FileServerOperations_)servant__).getFileCompressed_async(cb__, path, pos, num, current__);
+                    return cb__.result();
+                }
+                catch(Ice.LocalException ex__)
+                {
+                    throw new IceInternal.LocalExceptionWrapper(ex__, false);
+                }
+                finally
+                {
+                    direct__.destroy();
+                }
+            }
+        }
+    }
+}
+namespace IcePatch2
+{
+    internal class _AMD_FileServer_getFileCompressedD : AMD_FileServer_getFileCompressed
+    {
+        private readonly System.Threading.Tasks.TaskCompletionSource<byte[]> result__ = new System.Threading.Tasks.TaskCompletionSource<byte[]>();
+
+        public void ice_response(byte[] ret__)
+        {
+            result__.TrySetResult(ret__);
+        }
+
+        public void ice_exception(System.Exception ex)
+        {
+            result__.TrySetException(ex);
+        }
+
+        public byte[] result()
+        {
+            return result__.Task.GetAwaiter().GetResult();
+        }
+    }
+}
