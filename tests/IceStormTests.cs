@@ -46,9 +46,7 @@ public class IceStormTests
         Assert.Equal("topic.news.publish", topic.getPublisher().ice_getIdentity().name);
         Assert.Equal("topic.news.publish.sub", topic.subscribeAndGetPublisher(new QoS(), subscriber).ice_getIdentity().name);
         Assert.Throws<AlreadySubscribed>(() => topic.subscribeAndGetPublisher(qos("reliability", "oneway"), subscriber));
-#pragma warning disable CS0618
         topic.subscribe(new QoS(), subscriber);
-#pragma warning restore CS0618
         topic.unsubscribe(subscriber);
         topic.unsubscribe(subscriber);
         Assert.NotNull(topic.subscribeAndGetPublisher(qos("reliability", "twoway"), subscriber));
