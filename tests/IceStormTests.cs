@@ -126,8 +126,12 @@ public class IceStormTests
     }
 
     [Fact]
-    public void CallsOnAStoppedServerEndAfterOneRetry()
+    public void FailedCallsEndAfterAtMostOneRetry()
     {
+        TopicPrx news = local_.create("news");
+        TopicPrx gone = local_.create("gone");
+        gone.destroy();
+        Assert.Equal("topic.gone", Assert.Throws<Ice.ObjectNotExistException>(() => news.link(gone, 1)).id.name);
         local_.retrieveAll();
         adapter_.deactivate();
         Assert.Throws<Ice.ConnectionRefusedException>(() => remote_.retrieveAll());
