@@ -18,22 +18,25 @@ namespace Services
         public FileServerI(string directory)
         {
             directory_ = Path.GetFullPath(directory);
-            files_ = Directory.EnumerateFiles(directory_, "*", SearchOption.AllDirectories).Select(file => new FileInfo
+            files_ = Directory.EnumerateFiles(directory_, "*", SearchOption.AllDirectories).Select(file =>
             {
-                path = Path.GetRelativePath(directory_, file).Replace(Path.DirectorySeparatorChar, '/'),
-                checksum = SHA1.HashData(File.ReadAllBytes(file)),
-                size = compress(file).Length,
-                executable = (File.GetUnixFileMode(file) & System.IO.UnixFileMode.UserExecute) != 0
+                byte[] content = File.ReadAllBytes(file);
+                return new FileInfo
+                {
+                    path = Path.GetRelativePath(directory_, file).Replace(Path.DirectorySeparatorChar, '/'),
+                    checksum = SHA1.HashData(content),
+                    size = compress(content).Length,
+                    executable = (File.GetUnixFileMode(file) & System.IO.UnixFileMode.UserExecute) != 0
+                };
             }).OrderBy(info => info.path, System.StringComparer.Ordinal).ToArray();
         }
 
-        private static byte[] compress(string file)
+        private static byte[] compress(byte[] content)
         {
             using MemoryStream compressed = new MemoryStream();
             using(System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(compressed, System.IO.Compression.CompressionLevel.Optimal))
-            using(FileStream input = File.OpenRead(file))
             {
-                input.CopyTo(gzip);
+                gzip.Write(content);
             }
             return compressed.ToArray();
         }
@@ -73,7 +76,7 @@ namespace Services
             byte[] compressed;
             try
             {
-                compressed = compress(file);
+                compressed = compress(File.ReadAllBytes(file));
             }
             catch(System.Exception ex) when(ex is IOException || ex is System.UnauthorizedAccessException)
             {
