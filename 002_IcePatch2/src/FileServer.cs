@@ -539,6 +539,7 @@ namespace IcePatch2
             catch(Ice.LocalException ex)
             {
                 ice_exception(ex);
+                return;
             }
             response__(true);
         }
