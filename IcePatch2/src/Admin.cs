@@ -202,7 +202,7 @@ namespace IcePatch2
         {
             // The request's mode is checked against Normal before the servant is called.
             checkMode__(Ice.OperationMode.Normal, current__.mode);
-            ((AdminOperations_)obj__).shutdown(current__);
+            obj__.shutdown(current__);
             return IceInternal.DispatchStatus.DispatchOK;
         }
 

@@ -652,7 +652,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
     {
         checkMode__(Ice.OperationMode.Idempotent, current__.mode);
         IceInternal.BasicStream os__ = inS__.ostr();
-        string ret__ = ((TopicOperations_)obj__).getName(current__);
+        string ret__ = obj__.getName(current__);
         os__.writeString(ret__);
         return IceInternal.DispatchStatus.DispatchOK;
     }
@@ -661,7 +661,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
     {
         checkMode__(Ice.OperationMode.Idempotent, current__.mode);
         IceInternal.BasicStream os__ = inS__.ostr();
-        Ice.ObjectPrx ret__ = ((TopicOperations_)obj__).getPublisher(current__);
+        Ice.ObjectPrx ret__ = obj__.getPublisher(current__);
         os__.writeProxy(ret__);
         return IceInternal.DispatchStatus.DispatchOK;
     }
@@ -676,7 +676,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
         theQoS = IceStorm.QoSHelper.read(is__);
         Ice.ObjectPrx subscriber;
         subscriber = is__.readProxy();
-        ((TopicOperations_)obj__).subscribe(theQoS, subscriber, current__);
+        obj__.subscribe(theQoS, subscriber, current__);
         return IceInternal.DispatchStatus.DispatchOK;
     }
 
@@ -695,7 +695,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
         // exceptions.
         try
         {
-            Ice.ObjectPrx ret__ = ((TopicOperations_)obj__).subscribeAndGetPublisher(theQoS, subscriber, current__);
+            Ice.ObjectPrx ret__ = obj__.subscribeAndGetPublisher(theQoS, subscriber, current__);
             os__.writeProxy(ret__);
             return IceInternal.DispatchStatus.DispatchOK;
         }
@@ -719,7 +719,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
         IceInternal.BasicStream is__ = inS__.istr();
         Ice.ObjectPrx subscriber;
         subscriber = is__.readProxy();
-        ((TopicOperations_)obj__).unsubscribe(subscriber, current__);
+        obj__.unsubscribe(subscriber, current__);
         return IceInternal.DispatchStatus.DispatchOK;
     }
 
@@ -737,7 +737,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
         // A duplicate link is reported as LinkExists; other failures are not caught here.
         try
         {
-            ((TopicOperations_)obj__).link(linkTo, cost, current__);
+            obj__.link(linkTo, cost, current__);
             return IceInternal.DispatchStatus.DispatchOK;
         }
         catch(LinkExists ex)
@@ -757,7 +757,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
         // Removing a link that does not exist is reported as NoSuchLink.
         try
         {
-            ((TopicOperations_)obj__).unlink(linkTo, current__);
+            obj__.unlink(linkTo, current__);
             return IceInternal.DispatchStatus.DispatchOK;
         }
         catch(NoSuchLink ex)
@@ -771,7 +771,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
     {
         checkMode__(Ice.OperationMode.Idempotent, current__.mode);
         IceInternal.BasicStream os__ = inS__.ostr();
-        LinkInfo[] ret__ = ((TopicOperations_)obj__).getLinkInfoSeq(current__);
+        LinkInfo[] ret__ = obj__.getLinkInfoSeq(current__);
         // A null result is sent as an empty sequence (size 0), so clients never see a null array.
         if(ret__ == null)
         {
@@ -794,7 +794,7 @@ public abstract class TopicDisp_ : Ice.ObjectImpl, Topic
     {
         // destroy is dispatched as a normal, non-idempotent call and returns no value.
         checkMode__(Ice.OperationMode.Normal, current__.mode);
-        ((TopicOperations_)obj__).destroy(current__);
+        obj__.destroy(current__);
         return IceInternal.DispatchStatus.DispatchOK;
     }
     #endregion
