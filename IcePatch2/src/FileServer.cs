@@ -554,14 +554,14 @@ namespace IcePatch2
             {
                 throw ex;
             }
-            catch(FileAccessException ex1)
+            catch(FileAccessException ex__)
             {
-                os__().writeUserException(ex1);
+                os__().writeUserException(ex__);
                 response__(false);
             }
-            catch(System.Exception ex2)
+            catch(System.Exception ex__)
             {
-                exception__(ex2);
+                exception__(ex__);
             }
         }
     }
